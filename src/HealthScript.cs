@@ -56,8 +56,7 @@ public class HealthScript : MonoBehaviour {
 			if(Lifes==0)
 			{
 				
-				ScoreCounter.minutes=0;
-				ScoreCounter.seconds=0;
+				ScoreCounter.resetTime();
 			}
 			StartCoroutine(DelayToLoad());
 			

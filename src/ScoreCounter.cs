@@ -50,8 +50,8 @@ public class ScoreCounter : MonoBehaviour {
 		
 
         // The time is turned into a number by writing minutes before the point and seconds after,
-        // so 2 minutes 5 seconds becomes 2.5.
-        LevelTime=minutes.ToString() +" : "+ seconds;
+        // so 2 minutes 5 seconds becomes 2.05.
+        LevelTime=minutes.ToString() +" : "+ seconds.ToString("00");
 		//If Score is Not Sored i.e Key does not exit then save highest score as of current time
         if(PlayerPrefs.GetFloat("Level " + Application.loadedLevel)==0)
         {
