@@ -57,12 +57,15 @@ public static class Program
 			Report("Crash again later");
 		}
 		
-		foreach (WheelCollider wheel in level.Wheels)
+		foreach (float lift in new float[] { 2f, -2f })
 		{
-			wheel.transform.position += new Vector3(0f, 2f, 0f);
+			foreach (WheelCollider wheel in level.Wheels)
+			{
+				wheel.transform.position += new Vector3(0f, lift, 0f);
+			}
+			level.Frame(0.1f);
+			Report(lift > 0f ? "Jumped: no ground in reach of the wheels" : "Landed");
 		}
-		level.Frame(0.1f);
-		Report("Jumped: no ground in reach of the wheels");
 		
 		level.Hit(level.Snow);
 		level.Frame(0.1f);
