@@ -3,7 +3,7 @@ using UnityEngine;
 //The host's part: builds a level's scene and its Hud as Unity would load them, and feeds the frames
 public class Level
 {
-	public GameObject Car, Wall, Snow, SteeringObject, QuickRepair;
+	public GameObject Car, Wall, Snow, QuickRepair;
 	public CarControlScript Control;
 	public WheelCollider[] Wheels = new WheelCollider[4];
 	public Transform[] WheelModels = new Transform[4];
@@ -27,8 +27,7 @@ public class Level
 		Brake = Texture("Brake", 560, 20, 100, 100);
 		Reverse = Texture("Reverse", 440, 20, 100, 100);
 		Joystick = Texture("Steering", 20, 20, 200, 100);
-		SteeringObject = Joystick.gameObject;
-		SteeringObject.AddComponent<Steering>();
+		Joystick.gameObject.AddComponent<Steering>();
 		QuickRepair = Texture("Quick Repair", 350, 200, 100, 60).gameObject;
 		QuickRepair.SetActive(false);
 		Lives = new GameObject("Lives").AddComponent<GUIText>();

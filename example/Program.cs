@@ -25,7 +25,6 @@ public static class Program
 		if (controls == 0)
 		{
 			level.Frame(0.1f, forward, Level.On(level.Joystick, TouchPhase.Stationary, 60f));
-			level.Frame(0.1f, forward, Level.On(level.Joystick, TouchPhase.Stationary, 60f));
 			Report("Joystick pushed right");
 		}
 		else

@@ -45,12 +45,12 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit();
-			float along = direction.y == 0f ? -1f : -origin.y / direction.y * direction.magnitude;
-			if (along < 0f || along > distance)
+			float t = direction.y == 0f ? -1f : -origin.y / direction.y;
+			if (t < 0f || t * direction.magnitude > distance)
 			{
 				return false;
 			}
-			hit.point = origin + direction * (along / direction.magnitude);
+			hit.point = origin + direction * t;
 			return true;
 		}
 	}

@@ -1,5 +1,4 @@
 // Plain stand-in for the Unity engine (not rebuilt here): scene objects, components, coroutines and the frame loop the host runs.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
