@@ -22,18 +22,7 @@ public class Level
 		Input.touches = new Touch[0];
 		Input.acceleration = new Vector3();
 		
-		//The Hud
-		Forward = Texture("Forward", 680, 20, 100, 100);
-		Brake = Texture("Brake", 560, 20, 100, 100);
-		Reverse = Texture("Reverse", 440, 20, 100, 100);
-		Joystick = Texture("Steering", 20, 20, 200, 100);
-		Joystick.gameObject.AddComponent<Steering>();
-		QuickRepair = Texture("Quick Repair", 350, 200, 100, 60).gameObject;
-		QuickRepair.SetActive(false);
-		Lives = new GameObject("Lives").AddComponent<GUIText>();
-		InGame ui = new GameObject("UI Root (2D)").AddComponent<InGame>();
-		ui.LivesText = Lives;
-		ui.QuickRepairButton = QuickRepair.guiTexture;
+		Application.levels["Hud"] = Hud;
 		
 		//The car, its wheels and their models
 		Car = new GameObject("Car");
@@ -68,6 +57,22 @@ public class Level
 		Snow.tag = "Snow";
 		
 		Engine.Start();
+	}
+	
+	//The Hud level, which CarControlScript loads additively
+	void Hud()
+	{
+		Forward = Texture("Forward", 680, 20, 100, 100);
+		Brake = Texture("Brake", 560, 20, 100, 100);
+		Reverse = Texture("Reverse", 440, 20, 100, 100);
+		Joystick = Texture("Steering", 20, 20, 200, 100);
+		Joystick.gameObject.AddComponent<Steering>();
+		QuickRepair = Texture("Quick Repair", 350, 200, 100, 60).gameObject;
+		QuickRepair.SetActive(false);
+		Lives = new GameObject("Lives").AddComponent<GUIText>();
+		InGame ui = new GameObject("UI Root (2D)").AddComponent<InGame>();
+		ui.LivesText = Lives;
+		ui.QuickRepairButton = QuickRepair.guiTexture;
 	}
 	
 	static GUITexture Texture(string name, float x, float y, float width, float height)

@@ -24,7 +24,11 @@ public static class Program
 		
 		if (controls == 0)
 		{
-			level.Frame(0.1f, forward, Level.On(level.Joystick, TouchPhase.Stationary, 60f));
+			//The car steers by the joystick a frame after the Hud reads it
+			for (int frame = 0; frame < 2; frame++)
+			{
+				level.Frame(0.1f, forward, Level.On(level.Joystick, TouchPhase.Stationary, 60f));
+			}
 			Report("Joystick pushed right");
 		}
 		else

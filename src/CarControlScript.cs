@@ -59,12 +59,6 @@ public class CarControlScript : MonoBehaviour {
 		}
 		//Getting value for input control style
 		InputControl=PlayerPrefs.GetInt("Controls",0);
-        //Disable gui if user selecting a mobile accelerometer input Control
-		if(InputControl==1)
-		{
-			// Throws if the loaded Hud has no object named Steering.
-			GameObject.Find("Steering").SetActive(false);				
-		}
 	}
 	
 	/// Start is called on the frame when a script is enabled just before any of the Update methods is called the first time.
@@ -85,6 +79,12 @@ public class CarControlScript : MonoBehaviour {
 		{
 			brakeControl = GameObject.Find("Brake").guiTexture;
 		}
+        //Disable gui if user selecting a mobile accelerometer input Control
+		if(InputControl==1)
+		{
+			// Throws if the loaded Hud has no object named Steering.
+			GameObject.Find("Steering").SetActive(false);				
+		}
 	}
 		
 	/// Update is called every frame, if the MonoBehaviour is enabled.
@@ -92,16 +92,17 @@ public class CarControlScript : MonoBehaviour {
 	{
 		
 		//For Touch screen control
+		Movevehicle=0;
 		for (int i=0; i<Input.touchCount;i++)
 		{
 			
-			// Each touch overwrites Movevehicle, so with several fingers down the last touch in
-			// the list decides; a moving touch resets it to 0 even if another finger holds a
-			// button.
+			// Movevehicle starts at 0 each frame and a finger on a button sets it, moving or not;
+			// with several fingers on buttons the last touch in the list decides, and a lifted
+			// finger resets it.
 			Touch TouchEvent=Input.GetTouch(i);
 			
 			//To Check Touch Phase Began(Touching the Screen) or OnGoign(Still Touching the Screen)
-			if(TouchEvent.phase==TouchPhase.Began || TouchEvent.phase == TouchPhase.Stationary)
+			if(TouchEvent.phase==TouchPhase.Began || TouchEvent.phase == TouchPhase.Stationary || TouchEvent.phase == TouchPhase.Moved)
 			{
 				Debug.Log("Here1");
 				//To Check Weather Fwd Control has been Touch or not

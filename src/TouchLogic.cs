@@ -85,7 +85,7 @@ public class TouchLogic : MonoBehaviour {
                        xsign=2;
                 }
 		
-		// The camera only moves on a drag, so it does not follow the target between drags.
+		// A drag turns the camera round the target; it follows the target every frame, drag or not.
 		foreach (Touch touch in Input.touches)
 		{
 			if (touch.phase == TouchPhase.Moved)
@@ -94,17 +94,17 @@ public class TouchLogic : MonoBehaviour {
 				// xsign 2 each pixel turns the camera 2 degrees.
 				x -= xsign*touch.deltaPosition.x * xSpeed * 0.02f;
 				y -= touch.deltaPosition.y * ySpeed * 0.02f;
-				
-				//calculated the rotation of the obj coresponding to the weel tracker obj
-				Quaternion rotation = Quaternion.Euler(20, x, 0);
-				
-				//calculates the position of the main camera wchich is below and din behind the weelTracker obj
-				Vector3 position = rotation * new Vector3(0.0f, 1.2f, -distance) + target.position;
-		
-				//combining rotation and position variable to the main camera
-				transform.rotation = rotation;
-				transform.position = position;
 			}
 		}
+		
+		//calculated the rotation of the obj coresponding to the weel tracker obj
+		Quaternion rotation = Quaternion.Euler(20, x, 0);
+		
+		//calculates the position of the main camera wchich is below and din behind the weelTracker obj
+		Vector3 position = rotation * new Vector3(0.0f, 1.2f, -distance) + target.position;
+		
+		//combining rotation and position variable to the main camera
+		transform.rotation = rotation;
+		transform.position = position;
 	}
 }

@@ -27,6 +27,11 @@ public class GameTests
 		AssertWheels(100f / 4f, 0f);
 		level.Frame(0.1f, Held(level.Brake));
 		AssertWheels(0f, 60f);
+		Touch drag = new Touch { phase = TouchPhase.Moved, position = new Vector2(400f, 240f) };
+		level.Frame(0.1f, Level.On(level.Forward, TouchPhase.Moved), drag);
+		AssertWheels(25f, 0f);
+		level.Frame(0.1f, drag);
+		AssertWheels(0f, 0f);
 	}
 	
 	[Fact]
@@ -47,10 +52,13 @@ public class GameTests
 	[Fact]
 	public void JoystickSteersTheFrontWheels()
 	{
+		//The Hud, loaded after the car, updates after it: the car steers by the joystick a frame later
+		level.Frame(0.1f, Held(level.Joystick, 50f));
 		level.Frame(0.1f, Held(level.Joystick, 50f));
 		Assert.Equal(17.5f, level.Wheels[0].steerAngle);
 		Assert.Equal(17.5f, level.Wheels[1].steerAngle);
 		Assert.Equal(0f, level.Wheels[2].steerAngle);
+		level.Frame(0.1f);
 		level.Frame(0.1f);
 		Assert.Equal(0f, level.Wheels[0].steerAngle);
 	}
@@ -110,6 +118,7 @@ public class GameTests
 		Assert.True(level.QuickRepair.activeSelf);
 		level.Frame(0.1f, Level.On(level.QuickRepair.guiTexture, TouchPhase.Began));
 		Assert.False(level.QuickRepair.activeSelf);
+		level.Frame(0.1f);
 		Assert.Equal(RigidbodyConstraints.None, level.Car.rigidbody.constraints);
 		Assert.Equal(19.17223f, level.Car.transform.position.x);
 	}
@@ -136,6 +145,10 @@ public class GameTests
 		Touch drag = new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(30f, 0f) };
 		level.Frame(0.1f, drag);
 		Assert.Equal(300f, level.Camera.eulerAngles.y, 2);
+		Vector3 before = level.Camera.position;
+		level.Car.transform.position += new Vector3(0f, 0f, 5f);
+		level.Frame(0.1f);
+		Assert.Equal(before.z + 5f, level.Camera.position.z, 3);
 		level.Car.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
 		level.Frame(0.1f, drag);
 		level.Frame(0.1f, drag);

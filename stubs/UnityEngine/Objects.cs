@@ -181,10 +181,11 @@ namespace UnityEngine
 			}
 		}
 		
-		//Awake on every object, then Start
+		//Awake on every object, the levels asked for meanwhile loaded as that frame ends, then Start
 		public static void Start()
 		{
 			Send("Awake");
+			Application.EndFrame();
 			Send("Start");
 		}
 		

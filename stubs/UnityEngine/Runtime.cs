@@ -68,13 +68,30 @@ namespace UnityEngine
 	{
 		public static int loadedLevel;
 		
-		//The host builds the level's objects
-		public static void LoadLevelAdditive(string name) { }
+		//The host's builders of the levels that are loaded additively, by name
+		public static Dictionary<string, Action> levels = new Dictionary<string, Action>();
+		static List<string> loading = new List<string>();
 		
-		//Leaves the current level's objects and routines behind; the host builds the new one's
+		//The level's objects are built when the frame ends, not at once
+		public static void LoadLevelAdditive(string name)
+		{
+			loading.Add(name);
+		}
+		
+		internal static void EndFrame()
+		{
+			foreach (string name in loading.ToArray())
+			{
+				loading.Remove(name);
+				levels[name]();
+			}
+		}
+		
+		//Leaves the current level's objects, routines and loads behind; the host builds the new one's
 		public static void LoadLevel(int index)
 		{
 			GameObject.scene.Clear();
+			loading.Clear();
 			MonoBehaviour.StopAll();
 			loadedLevel = index;
 		}
