@@ -37,7 +37,7 @@ public class HealthScript : MonoBehaviour {
 	void OnCollisionEnter(Collision collision)
 	{
 		//If Colided with Damage Tag GameOBject(Wall) and NextCollision is False decrement one life frmom player life;
-		if(collision.gameObject.gameObject.tag == "Damage" && !NextCollision)
+		if(collision.gameObject.tag == "Damage" && !NextCollision)
 		{
 			// Blocks further life loss until DelayToLoad clears it half a second later, so one
 			// crash bouncing on a wall costs one life.
@@ -62,10 +62,10 @@ public class HealthScript : MonoBehaviour {
 			
 		}
 		//IF Collied with Snow,Sandy,pIT-> Tag GameObject then , show Quick Repair in UI
-		else if(collision.gameObject.gameObject.tag == "Snow")
+		else if(collision.gameObject.tag == "Snow")
 		{
 			//Fixing Vehicle Body Posiin;
-			transform.transform.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+			rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 			
 			//UI GameObject-> Panel Object Holding Component of InGame
 			GameObject.Find("UI Root (2D)").GetComponent<InGame>().ShowQuickRepair();
@@ -100,7 +100,7 @@ public class HealthScript : MonoBehaviour {
 			QuickRepairCar = false;
 			
 			//Reset Player Body Fixed Axis
-			transform.transform.rigidbody.constraints = RigidbodyConstraints.None;
+			rigidbody.constraints = RigidbodyConstraints.None;
 			
 			//Change position and rotation of body to last known safe area.
 			//NOTE: We are substracting index by one because level starts 0 (in loadedlevel)...where as name it with 1
