@@ -74,11 +74,11 @@ public class TouchLogic : MonoBehaviour {
 	/// Rotates the camera horizontally around the target following touch drags
 	void LateUpdate () 
 	{			
-		var otherOrigin = transform.TransformDirection(Vector3.up);
-        var otherDirection = target.transform.TransformDirection(Vector3.up);
+		var cameraUp = transform.TransformDirection(Vector3.up);
+        var targetUp = target.TransformDirection(Vector3.up);
 		// When the camera and target up axes point opposite ways the horizontal drag direction is
 		// flipped so the orbit still follows the finger.
-		if(Vector3.Dot(otherOrigin, otherDirection) < 0)
+		if(Vector3.Dot(cameraUp, targetUp) < 0)
                 {
                         xsign=-2;
                 }else{
