@@ -8,7 +8,7 @@ public class ScoreCounter : MonoBehaviour {
 	private static float startTime;
 	public static float seconds;
 	public static int minutes;
-	public static float highestScore=0;
+	public static float elapsedTime=0;
 
 	
 	void Start(){
@@ -20,10 +20,10 @@ public class ScoreCounter : MonoBehaviour {
 	
 	void Update(){
 
-		highestScore = -(startTime - Time.time);
+		elapsedTime = Time.time - startTime;
 		// Rounded up, so 0.2 seconds already shows 1; reaching 60 restarts the count and adds a
 		// minute.
-		seconds =Mathf.Ceil (highestScore);
+		seconds =Mathf.Ceil (elapsedTime);
 		if (seconds == 60)
 		{
 			startTime = Time.time;
