@@ -1,6 +1,7 @@
 using UnityEngine;
-using System.Collections
-;public class WheelAlignment : MonoBehaviour {
+using System.Collections;
+
+public class WheelAlignment : MonoBehaviour {
 	
 	public WheelCollider CurrentCollider;
 	private float WheelRotation;
