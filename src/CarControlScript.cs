@@ -148,12 +148,6 @@ public class CarControlScript : MonoBehaviour {
 			
 		}
 		
-		//for Editor mode or no touch even from mobile phone
-        if(Input.touchCount==0)
-		{
-			Movevehicle=0;	
-		}
-		
 		
 		// Drag grows with speed; at 9 units per second drag is 3, which caps top speed.
 		rigidbody.drag=rigidbody.velocity.magnitude/3;	
